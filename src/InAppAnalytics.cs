@@ -92,9 +92,10 @@ namespace MagicTV.globals
         public void stop()
         {
             // Removing with a new delegate works because delegates compare equal by target and
-            // method. Only the camera handler is detached here.
+            // method. Both handlers that init attached are detached here.
             if (WindowControlListScript.Instance == null || WindowControlListScript.Instance.WindowInAppGUI == null) return;
             WindowControlListScript.Instance.WindowInAppGUI.onClickCamera -= new System.Action(WindowInAppGUIonClickCamera);
+            if (WindowControlListScript.Instance.WindowInstructions != null) WindowControlListScript.Instance.WindowInstructions.onShow -= new System.Action(WindowInstructionsOnShow);
         }
 
         /* lista de ações no analytics */

@@ -35,6 +35,11 @@ namespace UnityEngine
             Step(routine);
         }
 
+        public void StopAllCoroutines()
+        {
+            coroutines.Clear();
+        }
+
         internal void Step(IEnumerator routine)
         {
             if (routine.MoveNext())

@@ -65,20 +65,19 @@ namespace MagicTV.globals.events
 
             if (onCloseEventHandler != null)
             {
-                alert.OnComplete += OnAlertClose;
-                // Handlers pile up across alerts. If two alerts with handlers are open, closing
-                // the first runs both handlers and closing the second runs none.
+                // Each alert notifies only its own handler when it closes.
+                alert.OnComplete += () => OnAlertClose(onCloseEventHandler);
                 onAlertMessageClose += onCloseEventHandler;
             }
         }
 
-        void OnAlertClose()
+        void OnAlertClose(OnVoidEventHandler onCloseEventHandler)
         {
             if (onAlertMessageClose != null)
             {
-                onAlertMessageClose();
-                // Cleared after the call, so each handler runs at most once.
-                onAlertMessageClose = null;
+                // Taken out of the pending handlers before it runs.
+                onAlertMessageClose -= onCloseEventHandler;
+                onCloseEventHandler();
             }
         }
 

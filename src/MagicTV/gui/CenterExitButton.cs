@@ -43,8 +43,9 @@ namespace MagicTV.gui
                 {
                     buttonCenter.SetActive(true);
                     buttonOriginExit.SetActive(false);
-                    // Each qualifying tap starts another timer. With taps at 0 s and 1.5 s, the
-                    // button hides at 2 s, only 0.5 s after the second tap.
+                    // Each qualifying tap restarts the timer, so the button stays for the full delay
+                    // after the last tap.
+                    StopAllCoroutines();
                     StartCoroutine(Delay());
                 }
             }
