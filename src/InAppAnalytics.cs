@@ -21,8 +21,7 @@ namespace MagicTV.globals
             _appName = appName;
             // The object name combines the app name and tracking ID, so two wrappers for the same
             // pair get identically named objects.
-            GameObject GameObject = new GameObject("InAppAnalytics_" + appName + "_" + trackingID);
-            _Analytics = GameObject.AddComponent<Analytics>();
+            _Analytics = new GameObject("InAppAnalytics_" + appName + "_" + trackingID).AddComponent<Analytics>();
             _Analytics.trackingID = trackingID;
             _Analytics.appName = appName;
             _Analytics.Init();
@@ -81,21 +80,21 @@ namespace MagicTV.globals
         {
             if (WindowControlListScript.Instance != null)
             {
-                WindowControlListScript.Instance.WindowInAppGUI.onClickCamera += new System.Action(WindowInAppGUIonClickCamera);
+                WindowControlListScript.Instance.WindowInAppGUI.onClickCamera += WindowInAppGUIonClickCamera;
             }
             if (WindowControlListScript.Instance != null && WindowControlListScript.Instance.WindowInstructions != null)
             {
-                WindowControlListScript.Instance.WindowInstructions.onShow += new System.Action(WindowInstructionsOnShow);
+                WindowControlListScript.Instance.WindowInstructions.onShow += WindowInstructionsOnShow;
             }
         }
 
         public void stop()
         {
-            // Removing with a new delegate works because delegates compare equal by target and
-            // method. Both handlers that init attached are detached here.
+            // Removing works because delegates compare equal by target and method. Both handlers
+            // that init attached are detached here.
             if (WindowControlListScript.Instance == null || WindowControlListScript.Instance.WindowInAppGUI == null) return;
-            WindowControlListScript.Instance.WindowInAppGUI.onClickCamera -= new System.Action(WindowInAppGUIonClickCamera);
-            if (WindowControlListScript.Instance.WindowInstructions != null) WindowControlListScript.Instance.WindowInstructions.onShow -= new System.Action(WindowInstructionsOnShow);
+            WindowControlListScript.Instance.WindowInAppGUI.onClickCamera -= WindowInAppGUIonClickCamera;
+            if (WindowControlListScript.Instance.WindowInstructions != null) WindowControlListScript.Instance.WindowInstructions.onShow -= WindowInstructionsOnShow;
         }
 
         /* lista de ações no analytics */
