@@ -32,7 +32,7 @@ namespace MagicTV.globals.events
         }
         public static void LogError(string context, string message)
         {
-            Debug.LogError((context + "  " + message));
+            Debug.LogError(context + "  " + message);
         }
 
 
